@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DontDestroy : MonoBehaviour {
+    public GameObject Sounds;
+	// Use this for initialization
+	void Start () {
+        // The copy survives scene loads, so each run of Start adds another.
+        GameObject s = Instantiate(Sounds, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        DontDestroyOnLoad(s);
+	}
+}
