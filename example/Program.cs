@@ -1,0 +1,124 @@
+// The start: loads scene 0 of the build list and plays the game from typed commands, one a line.
+using System;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityStandardAssets.CrossPlatformInput;
+
+public static class Program
+{
+    static bool quit;
+
+    public static void Main()
+    {
+        Scenes.Register();
+        Application.quitting += () => quit = true;
+        SceneManager.LoadScene(0);
+        Engine.Frame();
+        Console.WriteLine("Commands: click BUTTON, type FIELD TEXT, key AXIS VALUE, stick AXIS VALUE, net on|off, wait SECONDS, show, quit");
+        string line;
+        while (!quit && (line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Trim().Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            try
+            {
+                if (words.Length > 0)
+                {
+                    Run(words);
+                }
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine(e.InnerException ?? e);
+            }
+        }
+    }
+
+    static void Run(string[] words)
+    {
+        switch (words[0])
+        {
+            case "click":
+                Button button = Find<Button>(words[1]);
+                if (button == null)
+                {
+                    Console.WriteLine("no button " + words[1]);
+                    return;
+                }
+                button.onClick.Invoke();
+                Engine.Frame();
+                break;
+            case "type":
+                InputField field = Find<InputField>(words[1]);
+                field.text = words.Length > 2 ? words[2] : "";
+                break;
+            case "key":
+                Input.SetAxis(words[1], Number(words[2]));
+                break;
+            case "stick":
+                CrossPlatformInputManager.SetAxis(words[1], Number(words[2]));
+                break;
+            case "net":
+                Application.internetReachability = words[1] == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
+                break;
+            case "wait":
+                Engine.Run(Number(words[1]));
+                break;
+            case "show":
+                Show();
+                break;
+            case "quit":
+                quit = true;
+                break;
+            default:
+                Console.WriteLine("unknown command " + words[0]);
+                break;
+        }
+    }
+
+    static float Number(string text)
+    {
+        return float.Parse(text, CultureInfo.InvariantCulture);
+    }
+
+    static T Find<T>(string name) where T : Behaviour
+    {
+        foreach (T found in UnityEngine.Object.FindObjectsOfType<T>())
+        {
+            if (found.name == name && found.enabled)
+            {
+                return found;
+            }
+        }
+        return null;
+    }
+
+    // What the screen shows: each active label, entry field and image fill, then the buttons.
+    static void Show()
+    {
+        Console.WriteLine("[" + Application.loadedLevelName + "]");
+        foreach (Behaviour b in UnityEngine.Object.FindObjectsOfType<Behaviour>())
+        {
+            string name = (b.transform.parent == null ? "" : b.transform.parent.name + "/") + b.name;
+            if (b is Text)
+            {
+                Console.WriteLine("  " + name + ": " + ((Text)b).text.Trim());
+            }
+            else if (b is InputField)
+            {
+                Console.WriteLine("  " + name + ": [" + ((InputField)b).text + "]");
+            }
+            else if (b is Image && b.enabled)
+            {
+                Console.WriteLine("  " + name + ": fill " + ((Image)b).fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
+            }
+        }
+        string buttons = "";
+        foreach (Button b in UnityEngine.Object.FindObjectsOfType<Button>())
+        {
+            buttons += " " + b.name;
+        }
+        Console.WriteLine("  buttons:" + buttons);
+    }
+}
