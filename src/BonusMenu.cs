@@ -42,6 +42,7 @@ public class BonusMenu : MonoBehaviour,IRewardedVideoAdListener
 		// Static flags outlive a scene load, so every start and countdown flag is cleared here, or
 		// the previous scene's fight state would carry over.
 		isTimeEnd = false;
+		CoinWin = 0;
 		InvModeUIMenu.isStart = false;
 		InvUIMenu.isStart = false;
 		MPModeUI.isStart = false;
