@@ -111,6 +111,7 @@ public class InvModeUIMenu : MonoBehaviour
         isBooster = false;
         isStart = false;
         UIPlayMode.isStart = false;
+        UIPlayMode.SetWeapon = 0;
         InvUIMenu.isStart = false;
         MPModeUI.isStart = false;
         BonusMenu.isStart = false;

@@ -89,6 +89,7 @@ public class UIPlayMode : MonoBehaviour, IRewardedVideoAdListener
 		isBooster = false;
 		isStart = false;
 		InvModeUIMenu.isStart = false;
+		InvModeUIMenu.SetWeapon = 0;
 		InvUIMenu.isStart = false;
 		MPModeUI.isStart = false;
 		BonusMenu.isStart = false;
