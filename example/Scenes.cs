@@ -408,6 +408,7 @@ public static class Scenes
             SkinButton item = Fill(Add<SkinButton>(Obj("Skin" + i, menu.ShopSkin)));
             item.mySkinNumber = i;
             item.myCost = 300 * i;
+            item.LuckSkin.SetActive(false);
             Button(item.gameObject, "BuySkin" + i, item.BuySkin);
             Button(item.Ok, "SetSkin" + i, Call(skins, "SetSkin" + i));
         }
@@ -511,6 +512,8 @@ public static class Scenes
         Add<P2Health>(Add<Image>(Obj("P2Health")).gameObject);
         InvUIMenu menu = Fill(Add<InvUIMenu>(Obj("InvUIMenu")));
         menu.myLvl = 6;
+        menu.PanelWin.SetActive(false);
+        menu.PausePanel.SetActive(false);
         Move(menu.P1P2, menu.PanelWin);
         Add<CountDownInv>(menu.ImgTimer).Joy = joy;
         Buttons(menu.PanelToStart, menu, "CloseToStart");
@@ -521,6 +524,7 @@ public static class Scenes
 
     static void MultiplayerScene()
     {
+        MPModeUI menu = Fill(Add<MPModeUI>(Obj("MPModeUI")));
         MainCamera();
         GameObject[] joy = Sticks();
         Sounds();
@@ -528,7 +532,6 @@ public static class Scenes
         // Spikes above both sides: the opponent's Linecast looks for an object named Ships.
         Add<CircleCollider2D>(Obj("Ships", null, -4, 6)).radius = 1;
         Add<CircleCollider2D>(Obj("Ships", null, 4, 6)).radius = 1;
-        MPModeUI menu = Fill(Add<MPModeUI>(Obj("MPModeUI")));
         menu.Names = new string[120];
         for (int i = 0; i < 120; i++)
         {
@@ -557,6 +560,7 @@ public static class Scenes
         menu.myLevel = level;
         menu.SetMoneyWin = 50 * set + 10 * level;
         menu.nextLVL = NextLevel(set, level);
+        menu.StartPanel.SetActive(false);
         Move(menu.X2BTN, menu.PanelMoney);
         Move(menu.TextMoneyWin, menu.PanelMoney);
         Move(menu.ok1, menu.PanelWin);
@@ -600,6 +604,7 @@ public static class Scenes
         menu.mySet = set;
         menu.myLevel = 10;
         menu.nextLVL = NextLevel(set, 10);
+        menu.StartPanel.SetActive(false);
         menu.timer = 30;
         menu.MaxTime = 0;
         Move(menu.X2BTN, menu.PanelMoney);
