@@ -1,7 +1,11 @@
 // Shared set-up: the example's build list, cleared PlayerPrefs and a fresh scene load.
+using System;
+using System.IO;
 using System.Reflection;
 using AppodealAds.Unity.Api;
 using UnityEngine;
+using Object = UnityEngine.Object;
+using Random = UnityEngine.Random;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityStandardAssets.CrossPlatformInput;
@@ -17,7 +21,7 @@ public static class Game
         PlayerPrefs.DeleteAll();
         Random.InitState(seed);
         Time.timeScale = 1;
-        typeof(Appodeal).GetField("client", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        ResetAds();
         foreach (string axis in new[] { "Horizontal", "Vertical", "Horizontal2", "Vertical2" })
         {
             Input.SetAxis(axis, 0);
@@ -26,6 +30,12 @@ public static class Game
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Application.systemLanguage = SystemLanguage.English;
         Reload(scene);
+    }
+
+    // A new ad network client: nothing loaded until Appodeal is initialized.
+    public static void ResetAds()
+    {
+        typeof(Appodeal).GetField("client", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     public static void Reload(object scene)
@@ -62,10 +72,40 @@ public static class Game
         return null;
     }
 
-    public static bool Shown(string name)
+    // An object by its path from an active object, as "Levels1/Level2/LuckBTN"; shown when it and
+    // its parents are active.
+    public static GameObject At(string path)
     {
-        GameObject o = GameObject.Find(name);
-        return o != null;
+        string[] names = path.Split('/');
+        GameObject o = GameObject.Find(names[0]);
+        for (int i = 1; i < names.Length && o != null; i++)
+        {
+            Transform child = o.transform.Find(names[i]);
+            o = child == null ? null : child.gameObject;
+        }
+        return o;
+    }
+
+    public static bool Shown(string path)
+    {
+        GameObject o = At(path);
+        return o != null && o.activeInHierarchy;
+    }
+
+    public static string Output(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return output.ToString();
     }
 
     public static void Wait(float seconds)

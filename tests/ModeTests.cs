@@ -1,0 +1,198 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.CrossPlatformInput;
+using Xunit;
+using Object = UnityEngine.Object;
+
+public class ModeTests
+{
+    [Fact]
+    public void EndlessModeCountsEachKillBringsTheNextEnemyAndKeepsTheBestScore()
+    {
+        Game.Load("P1Menu");
+        PlayerPrefs.SetInt("dead", 1);
+        Game.Click("TheInfiniteMode");
+        Game.Wait(3.6f);
+        Assert.Equal("InvMode", Application.loadedLevelName);
+        Game.Click("CloseToStart1");
+        Game.Wait(3.9f);
+        Assert.False(CountDownInvMode.Fight);
+        Game.Wait(0.2f);
+        Assert.True(CountDownInvMode.Fight);
+        Game.Click("Booster5");
+        Game.Wait(0.1f);
+        Assert.Equal(1, InvModeUIMenu.CountAIDes);
+        Assert.Equal(2, GameObject.FindGameObjectsWithTag("Enemy").Length);
+        Game.Wait(0.5f);
+        Assert.Equal(1, InvModeUIMenu.CountAIDes);
+        Assert.Equal("1", Game.Find<Text>("CountAIText").text);
+
+        PlayerHealth.Health = 0;
+        Game.Wait(0.1f);
+        Assert.True(Game.Shown("PanelLose"));
+        Assert.Equal("(Score:1)", Game.Find<Text>("CountAIText22").text);
+        Assert.Equal(1, PlayerPrefs.GetInt("InvScore"));
+        Game.Click("Restart");
+        Assert.Equal(0, InvModeUIMenu.CountAIDes);
+        Game.Click("Pause");
+        Game.Click("BackToMenu");
+        Game.Click("P1");
+        Assert.Equal("(Score:1)", Game.Find<Text>("countScore").text);
+    }
+
+    [Fact]
+    public void AWeaponPickedInTheEndlessModeIsTheOneEquipped()
+    {
+        Game.Load(Scenes.FirstLevel);
+        PlayerPrefs.SetInt("hammer", 2);
+        PlayerPrefs.SetInt("stick", 1);
+        Game.Reload(Scenes.FirstLevel);
+        Game.Click("Weapon3");
+        Game.Reload("InvMode");
+        Game.Click("Weapon1");
+        Assert.Equal(0, PlayerPrefs.GetInt("stick"));
+        Assert.Equal(1, PlayerPrefs.GetInt("hammer"));
+        Assert.True(Game.Shown("Stick"));
+        Assert.False(Game.Shown("Hammer"));
+    }
+
+    [Fact]
+    public void TwoPlayersPickOwnedSkinsAndFightOnTheirOwnSticks()
+    {
+        Game.Load("P2Menu");
+        Assert.False(Game.Shown("LuckBTN"));
+        Game.Click("P1UP");
+        Assert.True(Game.Shown("LuckP1") && Game.Shown("LuckBTN"));
+        Game.Click("StartGame");
+        Assert.Equal("P2Menu", Application.loadedLevelName);
+        Game.Click("P1DOWN");
+        Game.Click("StartGame");
+        Assert.Equal("2PMode", Application.loadedLevelName);
+        Assert.True(Game.Find<P1>("P1").enabled && !Game.Find<P2>("P1").enabled && !Game.Find<PlayerHealth>("P1").enabled);
+        Game.Wait(0.2f);
+        Assert.Equal(new Vector3(0, 0, -12), Camera.main.transform.position);
+
+        Game.Click("CloseToStart");
+        Game.Wait(4.1f);
+        Assert.True(CountDownInv.Fight);
+        Transform one = GameObject.Find("P1Head").transform;
+        Transform two = GameObject.Find("P2Head").transform;
+        CrossPlatformInputManager.SetAxis("Horizontal", 1);
+        CrossPlatformInputManager.SetAxis("Horizontal2", -1);
+        for (int i = 0; i < 300 && P1.Health == 100; i++)
+        {
+            Engine.Frame();
+        }
+        Assert.True(one.position.x > -4 && two.position.x < 4);
+        Assert.True(P1.Health < 100 && P2.Health < 100);
+        Assert.Equal(P1.Health / 100f, Game.Find<Image>("P1Health").fillAmount);
+        P2.Health = 0;
+        Game.Wait(0.1f);
+        Assert.Equal("P1", Game.Find<Text>("P1P2").text);
+        Game.Click("Restart");
+        Assert.Equal(100, P2.Health);
+        Game.Click("Pause");
+        Game.Click("BackToMenu");
+        Assert.Equal("P2Menu", Application.loadedLevelName);
+    }
+
+    // The opponent, steered by code, is the fighter the local player is not.
+    static Transform Opponent()
+    {
+        return GameObject.Find(Spawner.PlayerCount == 0 ? "P2Head" : "P1Head").transform;
+    }
+
+    [Fact]
+    public void AnOnlineSearchOpensAMatchThatPaysFiveHundredForAWin()
+    {
+        Game.Load("MainMenu");
+        Game.Click("MP");
+        Game.Click("SearchPlayer");
+        Assert.True(Game.Shown("PanelConnecting"));
+        Game.Wait(1);
+        Assert.StartsWith(".", Game.Find<Text>("Dots").text);
+        Game.Wait(19);
+        Assert.Equal("Multiplayer", Application.loadedLevelName);
+        Game.Wait(0.1f);
+        Assert.Equal("Player01", Game.Find<Text>(Spawner.PlayerCount == 0 ? "Name1" : "Name2").text);
+        Game.Click("PanelReadyF");
+        Game.Wait(4.1f);
+        Assert.True(MPCountDown.Fight);
+        if (Spawner.PlayerCount == 0)
+        {
+            P2.Health = 0;
+        }
+        else
+        {
+            P1.Health = 0;
+        }
+        Game.Wait(0.1f);
+        Assert.Equal("Player01", Game.Find<Text>("Winer").text);
+        Assert.Equal(500, PlayerPrefs.GetInt("Money"));
+        Assert.True(Game.Shown("PanelWin/WinM"));
+    }
+
+    [Fact]
+    public void TheOpponentTurnsAwayFromSpikesAboveItAndElseChases()
+    {
+        Game.Load("Multiplayer");
+        Game.Click("PanelReadyF");
+        Game.Wait(4.1f);
+        Vector3 start = Opponent().position;
+        Game.Wait(0.3f);
+        Assert.True(Opponent().position.y > start.y + 0.1f);
+        GameObject.Find("Ships").SetActive(false);
+        GameObject.Find("Ships").SetActive(false);
+        start = Opponent().position;
+        Game.Wait(0.3f);
+        Assert.True(System.Math.Abs(Opponent().position.x - start.x) > 0.1f);
+    }
+
+    [Fact]
+    public void WithoutANetworkTheOnlinePanelsSaySoAndAMatchEnds()
+    {
+        Game.Load("MainMenu");
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Game.Click("MP");
+        Assert.True(Game.Shown("PanelNoEnternet"));
+        Assert.False(Game.Shown("PanelOnlineBTN"));
+        Game.Click("CloseNoEnternet");
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Game.Click("MP");
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Game.Click("SearchPlayer");
+        Assert.True(Game.Shown("PanelNoEnternet"));
+        Assert.False(Game.Shown("PanelConnecting"));
+
+        Assert.Contains("interstitial shown", Game.Output(() => Game.Reload("Multiplayer")));
+        Engine.Frame();
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void ABonusRoundPaysThreeCoinsAHitAndThreeStarsDoubledByAVideo()
+    {
+        Game.Load("MainMenu");
+        BonusMenu.CoinWin = 9;
+        Game.Reload(Scenes.LevelName(1, 10));
+        Assert.Equal(0, BonusMenu.CoinWin);
+        Game.Click("CloseToStart1");
+        Game.Click("CloseToStart2");
+        Game.Wait(4.1f);
+        Assert.True(CountDounBonus.Fight);
+        CrossPlatformInputManager.SetAxis("Vertical", 1);
+        Game.Wait(0.5f);
+        CrossPlatformInputManager.SetAxis("Vertical", 0);
+        Assert.True(BonusMenu.CoinWin >= 3 && BonusMenu.CoinWin % 3 == 0);
+        Assert.Equal("29", Game.Find<Text>("TimeText").text);
+        Game.Wait(30);
+        int coins = BonusMenu.CoinWin;
+        Assert.True(Game.Shown("PanelMoney"));
+        Assert.Equal(coins.ToString(), Game.Find<Text>("TextMoneyWin").text);
+        Assert.Equal(3, PlayerPrefs.GetInt("110"));
+        Game.Click("X2MoneyWin");
+        Game.Click("NextWin");
+        Assert.Equal(2 * coins, PlayerPrefs.GetInt("Money"));
+        Assert.Equal("Level2_1", Application.loadedLevelName);
+    }
+}
