@@ -431,6 +431,7 @@ public static class Scenes
             Button(house.Baner[i], "BanerSOpen" + (i + 1), house.BanerSOpen);
         }
         Button(menu.ButtonMainMenuPanel, "ShowIn", ADSManager.ShowIn);
+        Buttons(house.gameObject, house, "Reset");
     }
 
     static void P1MenuScene()

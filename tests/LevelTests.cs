@@ -96,6 +96,23 @@ public class LevelTests
         Assert.True(Game.Shown("PanelInfo"));
     }
 
+    [Fact]
+    public void ARewardedVideoDoublesALevelsWinPayout()
+    {
+        Game.Load("MainMenu");
+        PlayerPrefs.SetInt("dead", 1);
+        Game.Reload(Scenes.FirstLevel);
+        Game.Click("CloseToStart1");
+        Game.Click("CloseToStart2");
+        Game.Click("Booster5");
+        Game.Wait(0.1f);
+        Assert.Contains("rewarded video shown", Game.Output(() => Game.Click("X2MoneyWin")));
+        Assert.True(Game.Shown("PanelWin"));
+        Game.Click("BackToMenuWin");
+        Assert.Equal(120, PlayerPrefs.GetInt("Money"));
+        Assert.Equal("LevelSelect", Application.loadedLevelName);
+    }
+
     [Theory]
     [InlineData(false, 50, 3)]
     [InlineData(true, 50, 2)]
