@@ -94,24 +94,32 @@ public static class Program
         return null;
     }
 
-    // What the screen shows: each active label, entry field and image fill, then the buttons.
+    // What the screen shows: each active panel or mark, label, entry field and image fill, then the
+    // buttons.
     static void Show()
     {
         Console.WriteLine("[" + Application.loadedLevelName + "]");
-        foreach (Behaviour b in UnityEngine.Object.FindObjectsOfType<Behaviour>())
+        foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
         {
-            string name = (b.transform.parent == null ? "" : b.transform.parent.name + "/") + b.name;
-            if (b is Text)
+            string name = (t.parent == null ? "" : t.parent.name + "/") + t.name;
+            Text text = t.GetComponent<Text>();
+            InputField field = t.GetComponent<InputField>();
+            Image image = t.GetComponent<Image>();
+            if (text != null)
             {
-                Console.WriteLine("  " + name + ": " + ((Text)b).text.Trim());
+                Console.WriteLine("  " + name + ": " + text.text.Trim());
             }
-            else if (b is InputField)
+            else if (field != null)
             {
-                Console.WriteLine("  " + name + ": [" + ((InputField)b).text + "]");
+                Console.WriteLine("  " + name + ": [" + field.text + "]");
             }
-            else if (b is Image && b.enabled)
+            else if (image != null && image.enabled)
             {
-                Console.WriteLine("  " + name + ": fill " + ((Image)b).fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
+                Console.WriteLine("  " + name + ": fill " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
+            }
+            else if (t.GetComponent<Behaviour>() == null && t.GetComponent<SpriteRenderer>() == null && t.GetComponent<Rigidbody2D>() == null)
+            {
+                Console.WriteLine("  " + name);
             }
         }
         string buttons = "";
