@@ -71,19 +71,21 @@ public class LevelTests
         Game.Click("DontShow");
         Assert.Equal(1, PlayerPrefs.GetInt("DShow"));
         Game.Click("CloseToStart2");
+        Assert.True(Game.Find<AudioSource>("Sound321").isPlaying);
         Game.Wait(3.9f);
         Assert.False(CountDown.Fight);
+        Transform head = GameObject.FindGameObjectWithTag("Player").transform;
+        Assert.InRange(Camera.main.transform.position.x - head.position.x, -0.1f, 0.1f);
         Game.Wait(0.2f);
         Assert.True(CountDown.Fight);
         Vector3 enemyAt = Enemy().GetComponent<AI>()._head.position;
         Game.Wait(1);
         Assert.True(Enemy().GetComponent<AI>()._head.position.x < enemyAt.x - 1);
-        Transform head = GameObject.FindGameObjectWithTag("Player").transform;
-        Assert.True((Camera.main.transform.position - head.position).magnitude < 12);
 
         FightToTheEnd();
         Assert.True(Game.Shown("PanelMoney"));
         Assert.Equal(0.4f, Time.timeScale);
+        Assert.True(Game.Find<AudioSource>("KickSound").isPlaying);
         Assert.True(Enemy().GetComponent<EnemyHealth>().Health <= 0);
         Assert.Equal(1, PlayerPrefs.GetInt("1"));
         Assert.Equal(PlayerHealth.Health > 25 ? 3 : 2, PlayerPrefs.GetInt("11"));

@@ -40,6 +40,7 @@ public class MenuTests
         Game.Wait(0.1f);
         Assert.Equal("\tНадеть", Game.At("Skin0/text").GetComponent<Text>().text);
 
+        PlayerPrefs.SetInt("gun", 1);
         Game.Reload(Scenes.FirstLevel);
         Assert.True(Game.Shown("RightStick"));
         Assert.False(Game.Shown("LeftStick"));
@@ -53,6 +54,10 @@ public class MenuTests
         Assert.Empty(Object.FindObjectsOfType<Blood>());
         Assert.False(Game.Find<AudioSource>("KickSound").isPlaying);
         Assert.False(Game.Find<AudioSource>("Sound321").isPlaying);
+        Game.Click("Weapon5");
+        Game.Wait(0.6f);
+        Assert.True(GunSound.isShoot);
+        Assert.False(Game.Find<AudioSource>("GunSound").isPlaying);
     }
 
     [Fact]

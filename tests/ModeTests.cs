@@ -85,6 +85,7 @@ public class ModeTests
         }
         Assert.True(one.position.x > -4 && two.position.x < 4);
         Assert.True(P1.Health < 100 && P2.Health < 100);
+        Assert.NotEqual("", Game.Find<Text>("TimeText").text);
         Assert.Equal(P1.Health / 100f, Game.Find<Image>("P1Health").fillAmount);
         P2.Health = 0;
         Game.Wait(0.1f);
