@@ -10,7 +10,7 @@ namespace UnityEngine
     // HOST: the host drives the game one frame of 0.02 s at a time.
     public static class Engine
     {
-        public const float FrameTime = 0.02f;
+        const float FrameTime = 0.02f;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Component> components = new List<Component>();

@@ -59,11 +59,6 @@ namespace UnityEngine
             return base.GetHashCode();
         }
 
-        public override string ToString()
-        {
-            return name;
-        }
-
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = original is Component ? ((Component)original).gameObject : (GameObject)original;

@@ -101,8 +101,8 @@ namespace UnityEngine
     // Orthographic: a fixed view around the camera's position.
     public class Camera : Behaviour
     {
-        public float orthographicSize = 5f;
-        public float aspect = 16f / 9f;
+        const float orthographicSize = 5f;
+        const float aspect = 16f / 9f;
 
         public static Camera main
         {
