@@ -15,11 +15,16 @@ using Xunit;
 
 public static class Game
 {
-    public static void Load(object scene, int seed = 1)
+    // Loads the scene with cleared PlayerPrefs but for one stored use of each item owned.
+    public static void Load(object scene, params string[] owned)
     {
         Scenes.Register();
         PlayerPrefs.DeleteAll();
-        Random.InitState(seed);
+        foreach (string key in owned)
+        {
+            PlayerPrefs.SetInt(key, 1);
+        }
+        Random.InitState(1);
         Time.timeScale = 1;
         ResetAds();
         foreach (string axis in new[] { "Horizontal", "Vertical", "Horizontal2", "Vertical2" })

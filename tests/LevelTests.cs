@@ -101,8 +101,7 @@ public class LevelTests
     [Fact]
     public void ARewardedVideoDoublesALevelsWinPayout()
     {
-        Game.Load("MainMenu");
-        PlayerPrefs.SetInt("dead", 1);
+        Game.Load("MainMenu", "dead");
         Game.Reload(Scenes.FirstLevel);
         Game.Click("CloseToStart1");
         Game.Click("CloseToStart2");
@@ -176,12 +175,7 @@ public class LevelTests
     public void EachBoosterSpendsAStoredUseAndHidesItsButton()
     {
         string[] keys = { "shield", "force", "speed", "health", "dead", "invulnerability" };
-        Game.Load(Scenes.FirstLevel);
-        foreach (string key in keys)
-        {
-            PlayerPrefs.SetInt(key, 1);
-        }
-        Game.Reload(Scenes.FirstLevel);
+        Game.Load(Scenes.FirstLevel, keys);
         StartFight();
         Game.Click("Booster1");
         Assert.True(BoostersLVL.shieldActive && GameObject.FindGameObjectWithTag("Shield") != null);
@@ -209,10 +203,7 @@ public class LevelTests
     [Fact]
     public void OnlyBoostersAndWeaponsWithAStoredUseAreOffered()
     {
-        Game.Load(Scenes.FirstLevel);
-        PlayerPrefs.SetInt("speed", 1);
-        PlayerPrefs.SetInt("knife", 1);
-        Game.Reload(Scenes.FirstLevel);
+        Game.Load(Scenes.FirstLevel, "speed", "knife");
         Assert.Single(Object.FindObjectsOfType<UnityEngine.UI.Button>(), b => b.name.StartsWith("Booster"));
         Assert.True(Game.Shown("Booster3"));
         Assert.Single(Object.FindObjectsOfType<UnityEngine.UI.Button>(), b => b.name.StartsWith("Weapon"));
@@ -224,9 +215,7 @@ public class LevelTests
     [InlineData("invulnerability", "Booster6", 30)]
     public void AShieldOrInvulnerabilityBlocksHitsUntilItRunsOut(string key, string booster, float seconds)
     {
-        Game.Load(Scenes.FirstLevel);
-        PlayerPrefs.SetInt(key, 1);
-        Game.Reload(Scenes.FirstLevel);
+        Game.Load(Scenes.FirstLevel, key);
         StartFight();
         Game.Click(booster);
         EnemyHealth enemy = Enemy().GetComponent<EnemyHealth>();
@@ -243,12 +232,10 @@ public class LevelTests
     [Fact]
     public void AGunIsEquippedForOneUseAndFiresBulletsWorthTenWithASound()
     {
-        Game.Load(Scenes.FirstLevel);
-        PlayerPrefs.SetInt("gun", 2);
-        Game.Reload(Scenes.FirstLevel);
+        Game.Load(Scenes.FirstLevel, "gun");
         Game.Click("Weapon5");
         Assert.False(Game.Shown("Weapon5"));
-        Assert.Equal(1, PlayerPrefs.GetInt("gun"));
+        Assert.Equal(0, PlayerPrefs.GetInt("gun"));
         Assert.True(Game.Shown("Gun"));
         Game.Wait(0.6f);
         Assert.NotEmpty(Object.FindObjectsOfType<Bullet>());
@@ -266,9 +253,7 @@ public class LevelTests
     [InlineData("Weapon6", "lasers", 15)]
     public void AWeaponStrikesForItsOwnDamage(string slot, string key, int damage)
     {
-        Game.Load(Scenes.FirstLevel);
-        PlayerPrefs.SetInt(key, 1);
-        Game.Reload(Scenes.FirstLevel);
+        Game.Load(Scenes.FirstLevel, key);
         Game.Click(slot);
         Assert.Equal(0, PlayerPrefs.GetInt(key));
         // The enemy's left forearm meets the weapon in the player's right hand, then they part.

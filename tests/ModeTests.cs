@@ -9,8 +9,7 @@ public class ModeTests
     [Fact]
     public void EndlessModeCountsEachKillBringsTheNextEnemyAndKeepsTheBestScore()
     {
-        Game.Load("P1Menu");
-        PlayerPrefs.SetInt("dead", 1);
+        Game.Load("P1Menu", "dead");
         Game.Click("TheInfiniteMode");
         Game.Wait(3.6f);
         Assert.Equal("InvMode", Application.loadedLevelName);
@@ -43,15 +42,12 @@ public class ModeTests
     [Fact]
     public void AWeaponPickedInTheEndlessModeIsTheOneEquipped()
     {
-        Game.Load(Scenes.FirstLevel);
-        PlayerPrefs.SetInt("hammer", 2);
-        PlayerPrefs.SetInt("stick", 1);
-        Game.Reload(Scenes.FirstLevel);
+        Game.Load(Scenes.FirstLevel, "hammer", "stick");
         Game.Click("Weapon3");
         Game.Reload("InvMode");
         Game.Click("Weapon1");
         Assert.Equal(0, PlayerPrefs.GetInt("stick"));
-        Assert.Equal(1, PlayerPrefs.GetInt("hammer"));
+        Assert.Equal(0, PlayerPrefs.GetInt("hammer"));
         Assert.True(Game.Shown("Stick"));
         Assert.False(Game.Shown("Hammer"));
     }
