@@ -168,9 +168,13 @@ namespace UnityEngine
 
         static void Touch(CircleCollider2D a, CircleCollider2D b, List<Rigidbody2D> bodies)
         {
+            if (a.transform.root == b.transform.root)
+            {
+                return;
+            }
             Rigidbody2D fa = FreeBody(a);
             Rigidbody2D fb = FreeBody(b);
-            if (a.transform.root == b.transform.root || (fa == null && fb == null))
+            if (fa == null && fb == null)
             {
                 return;
             }
@@ -178,20 +182,21 @@ namespace UnityEngine
             Vector2 pb = b.transform.position;
             float dist = (pa - pb).magnitude;
             float reach = a.radius + b.radius;
+            Vector2 point = pa + (pb - pa) * (a.radius / reach);
             KeyValuePair<CircleCollider2D, CircleCollider2D> key = new KeyValuePair<CircleCollider2D, CircleCollider2D>(a, b);
             if (dist >= reach - 0.0001f)
             {
                 if (touching.Remove(key))
                 {
-                    Send(a, b, "OnCollisionExit2D", pa + (pb - pa) * (a.radius / reach));
-                    Send(b, a, "OnCollisionExit2D", pa + (pb - pa) * (a.radius / reach));
+                    Send(a, b, "OnCollisionExit2D", point);
+                    Send(b, a, "OnCollisionExit2D", point);
                 }
                 return;
             }
             if (touching.Add(key))
             {
-                Send(a, b, "OnCollisionEnter2D", pa + (pb - pa) * (a.radius / reach));
-                Send(b, a, "OnCollisionEnter2D", pa + (pb - pa) * (a.radius / reach));
+                Send(a, b, "OnCollisionEnter2D", point);
+                Send(b, a, "OnCollisionEnter2D", point);
             }
             // Pushed apart until the circles just touch; velocities along the line of centres are
             // reflected.
