@@ -14,6 +14,7 @@ public static class Scenes
     static readonly string[] PartNames = { "Hend_d_l", "Hend_u_l", "Hend_d_r", "Hend_u_r", "Leg_d_l", "Leg_u_l", "Leg_d_r", "Leg_u_r", "body_down" };
     static readonly float[] PartX = { -1.1f, -0.6f, 1.1f, 0.6f, -0.4f, -0.3f, 0.4f, 0.3f, 0f };
     static readonly float[] PartY = { 0.4f, 0.8f, 0.4f, 0.8f, -1.4f, -0.7f, -1.4f, -0.7f, 0f };
+    static readonly string[] SpikedParts = { "Hend_d_l", "Hend_d_r", "Leg_d_l", "Leg_d_r" };
     static readonly string[] WeaponKeys = { "stick", "knife", "hammer", "duals", "gun", "lasers" };
     static readonly string[] BoosterKeys = { "shield", "force", "speed", "health", "dead", "invulnerability" };
     static readonly string[] BoosterSets = { "SetShield", "SetForce", "SetSpeed", "SetHealth", "SetDead", "SetInvulnerability" };
@@ -166,13 +167,18 @@ public static class Scenes
         o.tag = tag;
         Add<SpriteRenderer>(o).sprite = skin;
         Rigidbody2D body = Add<Rigidbody2D>(o);
-        body.drag = 3;
+        // Light enough that a struck fighter slides out of the AI's reach, so that it strikes again.
+        body.drag = 1.5f;
         Add<CircleCollider2D>(o).radius = name == "Head" ? 0.45f : name == "body_down" ? 0.5f : 0.3f;
         Add<HingeJoint2D>(o).connectedBody = holder;
-        Ships ships = Add<Ships>(o);
-        ships.isAiDamaged = isPlayer;
-        ships.normalS = skin;
-        ships.bloodS = Art("bloody");
+        // The spikes: only the outer limbs strike.
+        if (Array.IndexOf(SpikedParts, name) >= 0)
+        {
+            Ships ships = Add<Ships>(o);
+            ships.isAiDamaged = isPlayer;
+            ships.normalS = skin;
+            ships.bloodS = Art("bloody");
+        }
         return body;
     }
 
@@ -257,7 +263,7 @@ public static class Scenes
     }
 
     // The two sticks; SetJoy shows one, the countdown hides and shows all four images.
-    static GameObject[] Sticks()
+    static GameObject[] Sticks(bool oneShown = true)
     {
         GameObject[] joy = new GameObject[4];
         string[] names = { "LeftStick", "LeftKnob", "RightStick", "RightKnob" };
@@ -265,6 +271,10 @@ public static class Scenes
         {
             joy[i] = Obj(names[i], i % 2 == 1 ? joy[i - 1] : null);
             Add<Image>(joy[i]);
+        }
+        if (!oneShown)
+        {
+            return joy;
         }
         SetJoy setJoy = Add<SetJoy>(Obj("SetJoy"));
         setJoy.LJ = joy[0];
@@ -502,7 +512,8 @@ public static class Scenes
     static void TwoPlayerScene()
     {
         GameObject cam = MainCamera();
-        GameObject[] joy = Sticks();
+        // Both players' sticks are shown.
+        GameObject[] joy = Sticks(false);
         Sounds();
         Spawner spawner = Spawner();
         CameraPos follow = Add<CameraPos>(cam);
@@ -530,9 +541,10 @@ public static class Scenes
         GameObject[] joy = Sticks();
         Sounds();
         Spawner();
-        // Spikes above both sides: the opponent's Linecast looks for an object named Ships.
-        Add<CircleCollider2D>(Obj("Ships", null, -4, 6)).radius = 1;
-        Add<CircleCollider2D>(Obj("Ships", null, 4, 6)).radius = 1;
+        // Spikes above both sides, between the spawn points: the opponent's Linecast looks for an
+        // object named Ships.
+        Add<CircleCollider2D>(Obj("Ships", null, -2, 6)).radius = 1;
+        Add<CircleCollider2D>(Obj("Ships", null, 2, 6)).radius = 1;
         menu.Names = new string[120];
         for (int i = 0; i < 120; i++)
         {
@@ -540,6 +552,7 @@ public static class Scenes
         }
         Move(menu.Winer, menu.PanelWin);
         Move(menu.WinM, menu.PanelWin);
+        menu.WinM.text = "+500";
         Add<MPCountDown>(menu.ImgTimer).Joy = joy;
         Buttons(menu.PanelReady, menu, "PanelReadyF");
         Buttons(menu.gameObject, menu, "PauseBTN");
@@ -554,7 +567,14 @@ public static class Scenes
         Sounds();
         BoostersLVL boosters = Add<BoostersLVL>(Obj("BoostersLVL"));
         SetSkin(-4);
-        Add<SpawnAI>(Obj("SpawnAI", null, 4, 0)).Skins = Fighters(14, false);
+        Transform[] enemies = Fighters(14, false);
+        // The enemy grows with the level: 30 at level 1, and by level 9 it outlasts a player who
+        // stands still.
+        foreach (Transform enemy in enemies)
+        {
+            enemy.GetComponent<EnemyHealth>().Health = 15 + 15 * level;
+        }
+        Add<SpawnAI>(Obj("SpawnAI", null, 4, 0)).Skins = enemies;
         UIPlayMode menu = Fill(Add<UIPlayMode>(Obj("UIPlayMode")));
         menu.myLvl = FirstLevel + (set - 1) * 10 + level - 1;
         menu.mySet = set;

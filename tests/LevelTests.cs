@@ -154,17 +154,21 @@ public class LevelTests
     }
 
     [Fact]
-    public void ALossOffersARestartOrTheMenu()
+    public void APlayerWhoStandsStillLosesLevelNineAndMayRestartOrLeave()
     {
-        Game.Load(Scenes.FirstLevel);
+        Game.Load(Scenes.FirstLevel + 8);
         StartFight();
-        PlayerHealth.Health = 0;
-        Game.Wait(0.1f);
+        for (int i = 0; i < 10000 && !Game.Shown("PanelLose"); i++)
+        {
+            Engine.Frame();
+        }
         Assert.True(Game.Shown("PanelLose"));
+        Assert.True(Enemy().GetComponent<EnemyHealth>().Health > 0);
         Assert.Equal(0.4f, Time.timeScale);
-        Assert.Equal(0, PlayerPrefs.GetInt("11"));
+        Assert.Equal(0, PlayerPrefs.GetInt("19"));
         Game.Click("RestartLose");
-        Assert.Equal(Scenes.FirstLevel, Application.loadedLevel);
+        Assert.Equal(Scenes.FirstLevel + 8, Application.loadedLevel);
+        Assert.Equal(100, PlayerHealth.Health);
         PlayerHealth.Health = 0;
         Game.Wait(0.1f);
         Game.Click("BackToMenuLose");

@@ -71,26 +71,40 @@ public class ModeTests
         Game.Click("CloseToStart");
         Game.Wait(4.1f);
         Assert.True(CountDownInv.Fight);
-        Transform one = GameObject.Find("P1Head").transform;
-        Transform two = GameObject.Find("P2Head").transform;
-        CrossPlatformInputManager.SetAxis("Horizontal", 1);
-        CrossPlatformInputManager.SetAxis("Horizontal2", -1);
-        for (int i = 0; i < 300 && P1.Health == 100; i++)
-        {
-            Engine.Frame();
-        }
-        Assert.True(one.position.x > -4 && two.position.x < 4);
-        Assert.True(P1.Health < 100 && P2.Health < 100);
-        Assert.NotEqual("", Game.Find<Text>("TimeText").text);
-        Assert.Equal(P1.Health / 100f, Game.Find<Image>("P1Health").fillAmount);
-        P2.Health = 0;
-        Game.Wait(0.1f);
+        Assert.True(Game.Find<Image>("LeftStick").enabled && Game.Find<Image>("RightStick").enabled);
+        Stomp("", "P1Head", "P2Head");
         Assert.Equal("P1", Game.Find<Text>("P1P2").text);
+        Assert.True(P1.Health > 0 && P2.Health <= 0);
+        Assert.NotEqual("", Game.Find<Text>("TimeText").text);
+        Assert.Equal(P2.Health / 100f, Game.Find<Image>("P2Health").fillAmount);
         Game.Click("Restart");
         Assert.Equal(100, P2.Health);
+        Game.Click("CloseToStart");
+        Game.Wait(4.1f);
+        Stomp("2", "P2Head", "P1Head");
+        Assert.Equal("P2", Game.Find<Text>("P1P2").text);
+        Assert.True(P2.Health > 0 && P1.Health <= 0);
         Game.Click("Pause");
         Game.Click("BackToMenu");
         Assert.Equal("P2Menu", Application.loadedLevelName);
+    }
+
+    // A fighter's own stick (stick 1, or "2") keeps it above the other and drops its spiked feet
+    // on the other's head, until a winner is shown.
+    static void Stomp(string stick, string top, string bottom)
+    {
+        Transform over = GameObject.Find(top).transform;
+        Transform under = GameObject.Find(bottom).transform;
+        for (int i = 0; i < 3000 && !Game.Shown("PanelWin"); i++)
+        {
+            float dx = under.position.x - over.position.x;
+            bool above = System.Math.Abs(dx) < 0.3f && over.position.y > under.position.y;
+            CrossPlatformInputManager.SetAxis("Horizontal" + stick, System.Math.Clamp(dx, -1, 1));
+            CrossPlatformInputManager.SetAxis("Vertical" + stick, above ? -1 : System.Math.Clamp(under.position.y + 4 - over.position.y, -1, 1));
+            Engine.Frame();
+        }
+        CrossPlatformInputManager.SetAxis("Horizontal" + stick, 0);
+        CrossPlatformInputManager.SetAxis("Vertical" + stick, 0);
     }
 
     // The opponent, steered by code, is the fighter the local player is not.
@@ -127,22 +141,26 @@ public class ModeTests
         Assert.Equal("Player01", Game.Find<Text>("Winer").text);
         Assert.Equal(500, PlayerPrefs.GetInt("Money"));
         Assert.True(Game.Shown("PanelWin/WinM"));
+        Assert.Equal("+500", Game.Find<Text>("WinM").text);
     }
 
     [Fact]
-    public void TheOpponentTurnsAwayFromSpikesAboveItAndElseChases()
+    public void TheOpponentChasesAndTurnsAwayFromSpikesAboveIt()
     {
         Game.Load("Multiplayer");
         Game.Click("PanelReadyF");
         Game.Wait(4.1f);
         Vector3 start = Opponent().position;
         Game.Wait(0.3f);
-        Assert.True(Opponent().position.y > start.y + 0.1f);
-        GameObject.Find("Ships").SetActive(false);
-        GameObject.Find("Ships").SetActive(false);
+        Assert.True(System.Math.Abs(Opponent().position.x - start.x) > 0.1f);
+        Assert.InRange(Opponent().position.y - start.y, -0.05f, 0.05f);
+        // Under a spike, on either side, it is pushed down and to the left.
+        Rigidbody2D head = Opponent().GetComponent<Rigidbody2D>();
+        head.position = new Vector2(Spawner.PlayerCount == 0 ? 2 : -2, 1.5f);
+        head.velocity = new Vector2(0, 0);
         start = Opponent().position;
         Game.Wait(0.3f);
-        Assert.True(System.Math.Abs(Opponent().position.x - start.x) > 0.1f);
+        Assert.True(Opponent().position.x < start.x - 0.05f && Opponent().position.y < start.y - 0.05f);
     }
 
     [Fact]
