@@ -185,6 +185,8 @@ public static class Scenes
     static GameObject Weapon<T>(Transform hand, string name, float x) where T : Component, new()
     {
         GameObject o = Obj(name, hand.gameObject, x, 0);
+        Add<Rigidbody2D>(o);
+        Add<HingeJoint2D>(o).connectedBody = hand.GetComponent<Rigidbody2D>();
         Add<CircleCollider2D>(o).radius = 0.35f;
         Add<T>(o);
         return o;

@@ -37,7 +37,7 @@ public class ArenaTests
     [Fact]
     public void BouncersPushBackWhatHitsThemAndKickBackOnlyTheEnemy()
     {
-        Game.Load(Scenes.FirstLevel);
+        Game.Load(Scenes.FirstLevel, "stick");
         Rigidbody2D player = Head("Player");
         Rigidbody2D enemy = Head("AIBody");
         player.position = new Vector2(-7.7f, 1.1f);
@@ -49,6 +49,11 @@ public class ArenaTests
         player.position = new Vector2(12.1f, 1.1f);
         Game.Wait(0.1f);
         Assert.Equal(0, player.velocity.x);
+        // The stick in the right hand strikes the post.
+        Game.Click("Weapon1");
+        player.position = new Vector2(-12.8f, 1.1f);
+        Game.Wait(0.1f);
+        Assert.True(player.velocity.x < -1);
     }
 
     [Fact]

@@ -22,21 +22,33 @@ public class ModeTests
         Game.Wait(0.1f);
         Assert.Equal(1, InvModeUIMenu.CountAIDes);
         Assert.Equal(2, GameObject.FindGameObjectsWithTag("Enemy").Length);
-        Game.Wait(0.5f);
-        Assert.Equal(1, InvModeUIMenu.CountAIDes);
         Assert.Equal("1", Game.Find<Text>("CountAIText").text);
+        // The next enemy, spawned beside the first one's loose parts, pushes through them.
+        Transform next = System.Array.Find(GameObject.FindGameObjectsWithTag("Enemy"), e => e.GetComponent<EnemyHealth>().Health > 0).GetComponent<AI>()._head;
+        Game.Wait(3);
+        Assert.True(next.position.x < -1);
+        Assert.Equal(1, InvModeUIMenu.CountAIDes);
+        for (int i = 0; i < 60 && InvModeUIMenu.CountAIDes < 2; i++)
+        {
+            CrossPlatformInputManager.SetAxis("Horizontal", 1);
+            Game.Wait(0.5f);
+            CrossPlatformInputManager.SetAxis("Horizontal", -1);
+            Game.Wait(0.5f);
+        }
+        CrossPlatformInputManager.SetAxis("Horizontal", 0);
+        Assert.Equal(2, InvModeUIMenu.CountAIDes);
 
         PlayerHealth.Health = 0;
         Game.Wait(0.1f);
         Assert.True(Game.Shown("PanelLose"));
-        Assert.Equal("(Score:1)", Game.Find<Text>("CountAIText22").text);
-        Assert.Equal(1, PlayerPrefs.GetInt("InvScore"));
+        Assert.Equal("(Score:2)", Game.Find<Text>("CountAIText22").text);
+        Assert.Equal(2, PlayerPrefs.GetInt("InvScore"));
         Game.Click("Restart");
         Assert.Equal(0, InvModeUIMenu.CountAIDes);
         Game.Click("Pause");
         Game.Click("BackToMenu");
         Game.Click("P1");
-        Assert.Equal("(Score:1)", Game.Find<Text>("countScore").text);
+        Assert.Equal("(Score:2)", Game.Find<Text>("countScore").text);
     }
 
     [Fact]

@@ -198,13 +198,20 @@ namespace UnityEngine
                 Send(a, b, "OnCollisionEnter2D", point);
                 Send(b, a, "OnCollisionEnter2D", point);
             }
-            // Pushed apart until the circles just touch; velocities along the line of centres are
-            // reflected.
+            // Pushed apart until the circles just touch. Two free bodies exchange their speeds along
+            // the line of centres as in an elastic hit; against anything else a body's speed along
+            // it is reflected.
             Vector2 n = dist > 1e-5f ? (pa - pb) / dist : new Vector2(1, 0);
             float depth = reach - dist;
-            float share = fa != null && fb != null ? 0.5f : 1f;
-            Push(fa, n, depth * share);
-            Push(fb, n * -1, depth * share);
+            if (fa != null && fb != null)
+            {
+                Hit(fa, fb, n, depth, bodies);
+            }
+            else
+            {
+                Push(fa, n, depth);
+                Push(fb, n * -1, depth);
+            }
             bodies.ForEach(x => x.Place());
         }
 
@@ -220,6 +227,33 @@ namespace UnityEngine
             {
                 body.velocity = body.velocity - n * (2 * along);
             }
+        }
+
+        // A free body and the bodies it holds move as one, with their masses together.
+        static float Mass(Rigidbody2D body, List<Rigidbody2D> bodies)
+        {
+            float mass = 0;
+            foreach (Rigidbody2D b in bodies)
+            {
+                mass += b.Holder() == body ? b.mass : 0;
+            }
+            return mass;
+        }
+
+        static void Hit(Rigidbody2D a, Rigidbody2D b, Vector2 n, float depth, List<Rigidbody2D> bodies)
+        {
+            a.position = a.position + n * (depth / 2);
+            b.position = b.position - n * (depth / 2);
+            float ua = a.velocity.x * n.x + a.velocity.y * n.y;
+            float ub = b.velocity.x * n.x + b.velocity.y * n.y;
+            if (ua >= ub)
+            {
+                return;
+            }
+            float ma = Mass(a, bodies);
+            float mb = Mass(b, bodies);
+            a.velocity = a.velocity + n * ((ua * (ma - mb) + 2 * mb * ub) / (ma + mb) - ua);
+            b.velocity = b.velocity + n * ((ub * (mb - ma) + 2 * ma * ua) / (ma + mb) - ub);
         }
 
         static void Send(CircleCollider2D self, CircleCollider2D other, string message, Vector2 point)
