@@ -1,8 +1,6 @@
 // Shared set-up: the example's build list, cleared PlayerPrefs and a fresh scene load.
 using System;
 using System.IO;
-using System.Reflection;
-using AppodealAds.Unity.Api;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
@@ -26,7 +24,6 @@ public static class Game
         }
         Random.InitState(1);
         Time.timeScale = 1;
-        ResetAds();
         foreach (string axis in new[] { "Horizontal", "Vertical", "Horizontal2", "Vertical2" })
         {
             Input.SetAxis(axis, 0);
@@ -35,12 +32,6 @@ public static class Game
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Application.systemLanguage = SystemLanguage.English;
         Reload(scene);
-    }
-
-    // A new ad network client: nothing loaded until Appodeal is initialized.
-    public static void ResetAds()
-    {
-        typeof(Appodeal).GetField("client", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     public static void Reload(object scene)

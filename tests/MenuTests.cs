@@ -140,10 +140,14 @@ public class MenuTests
         string log = Game.Output(() => Game.Load("MainMenu"));
         Assert.Contains("[analytics screen Main Menu]", log);
         Assert.Contains("interstitial shown", Game.Output(() => Game.Click("ShowIn")));
+        Assert.Contains("interstitial shown", Game.Output(() => Game.Click("ShowIn")));
         Assert.False(Game.Shown("Baner1"));
 
-        Game.ResetAds();
+        // Without a network the next interstitial never loads: the house banners show in turn.
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Assert.Contains("interstitial shown", Game.Output(() => Game.Click("ShowIn")));
         Game.Click("ShowIn");
+        Assert.True(Game.Shown("Baner1") && !Game.Shown("Baner2"));
         Game.Click("ShowIn");
         Assert.True(Game.Shown("Baner1") && Game.Shown("Baner2") && !Game.Shown("Baner3"));
         Game.Click("ShowIn");

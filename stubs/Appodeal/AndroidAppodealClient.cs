@@ -1,9 +1,11 @@
-// Stand-in for the ad network behind Appodeal's Android client: no network and no real ads. The ad
-// types given to initialize are loaded; show prints the ad, runs the rewarded-video callbacks and
-// loads the next ad of that type. Nothing is loaded before initialize. See the README.
+// Stand-in for the ad network behind Appodeal's Android client: no real ads. The ad types given to
+// initialize are loaded; show prints the ad, runs the rewarded-video callbacks and loads the next ad
+// of that type. Nothing is loaded before initialize, nor while the device has no network. See the
+// README.
 using System;
 using AppodealAds.Unity.Api;
 using AppodealAds.Unity.Common;
+using UnityEngine;
 
 namespace AppodealAds.Unity.Android
 {
@@ -20,6 +22,14 @@ namespace AppodealAds.Unity.Android
 
 		private void load(int adTypes)
 		{
+			if (Application.internetReachability == NetworkReachability.NotReachable)
+			{
+				if ((adTypes & Appodeal.REWARDED_VIDEO) != 0 && listener != null)
+				{
+					listener.onRewardedVideoFailedToLoad();
+				}
+				return;
+			}
 			loaded |= adTypes;
 			if ((adTypes & Appodeal.REWARDED_VIDEO) != 0 && listener != null)
 			{
