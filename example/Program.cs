@@ -51,6 +51,11 @@ public static class Program
                 break;
             case "type":
                 InputField field = Find<InputField>(words[1]);
+                if (field == null)
+                {
+                    Console.WriteLine("no field " + words[1]);
+                    return;
+                }
                 field.text = words.Length > 2 ? words[2] : "";
                 break;
             case "key":
@@ -94,8 +99,8 @@ public static class Program
         return null;
     }
 
-    // What the screen shows: each active panel or mark, label, entry field and image fill, then the
-    // buttons.
+    // What the screen shows: each active panel or mark, label, entry field, image fill and sprite with
+    // its place, then the buttons and the sounds playing.
     static void Show()
     {
         Console.WriteLine("[" + Application.loadedLevelName + "]");
@@ -117,6 +122,12 @@ public static class Program
             {
                 Console.WriteLine("  " + name + ": fill " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
             }
+            else if (t.GetComponent<SpriteRenderer>() != null)
+            {
+                Sprite sprite = t.GetComponent<SpriteRenderer>().sprite;
+                Console.WriteLine("  " + name + " (" + t.position.x.ToString("0.0", CultureInfo.InvariantCulture) + ", "
+                    + t.position.y.ToString("0.0", CultureInfo.InvariantCulture) + ") " + (sprite == null ? "" : sprite.name));
+            }
             else if (t.GetComponent<Behaviour>() == null && t.GetComponent<SpriteRenderer>() == null && t.GetComponent<Rigidbody2D>() == null)
             {
                 Console.WriteLine("  " + name);
@@ -128,5 +139,11 @@ public static class Program
             buttons += " " + b.name;
         }
         Console.WriteLine("  buttons:" + buttons);
+        string sounds = "";
+        foreach (AudioSource a in UnityEngine.Object.FindObjectsOfType<AudioSource>())
+        {
+            sounds += a.isPlaying ? " " + a.name : "";
+        }
+        Console.WriteLine("  sounds:" + sounds);
     }
 }

@@ -154,6 +154,7 @@ public static class Scenes
     static Transform Bullet()
     {
         GameObject o = Obj("Bullet");
+        Add<SpriteRenderer>(o).sprite = Art("bullet");
         Add<Rigidbody2D>(o);
         Add<CircleCollider2D>(o).radius = 0.15f;
         Add<Bullet>(o).speed = 500;
@@ -185,6 +186,7 @@ public static class Scenes
     static GameObject Weapon<T>(Transform hand, string name, float x) where T : Component, new()
     {
         GameObject o = Obj(name, hand.gameObject, x, 0);
+        Add<SpriteRenderer>(o).sprite = Art(name.ToLower());
         Add<Rigidbody2D>(o);
         Add<HingeJoint2D>(o).connectedBody = hand.GetComponent<Rigidbody2D>();
         Add<CircleCollider2D>(o).radius = 0.35f;
@@ -216,6 +218,7 @@ public static class Scenes
             Add<P1>(root).Parts2 = new Transform[10];
             Add<P2>(root).Parts2 = new Transform[10];
             GameObject gun = Obj("Gun", parts[3].gameObject, 0.4f, 0);
+            Add<SpriteRenderer>(gun).sprite = Art("gun");
             Gun g = Add<Gun>(gun);
             g.bullet = Bullet();
             g.Spawn = Obj("Spawn", gun, 0.6f, 0).transform;

@@ -167,8 +167,9 @@ namespace UnityEngine
     {
         public static int loadedLevel { get; internal set; }
         public static string loadedLevelName { get; internal set; }
-        // HOST: settable.
-        public static SystemLanguage systemLanguage = SystemLanguage.English;
+        // HOST: settable. The language is Russian where the machine's culture is, else English.
+        public static SystemLanguage systemLanguage = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru"
+            ? SystemLanguage.Russian : SystemLanguage.English;
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static event Action quitting;
 
