@@ -110,6 +110,7 @@ public static class Program
             Text text = t.GetComponent<Text>();
             InputField field = t.GetComponent<InputField>();
             Image image = t.GetComponent<Image>();
+            SpriteRenderer sprite = t.GetComponent<SpriteRenderer>();
             if (text != null)
             {
                 Console.WriteLine("  " + name + ": " + text.text.Trim());
@@ -122,13 +123,12 @@ public static class Program
             {
                 Console.WriteLine("  " + name + ": fill " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
             }
-            else if (t.GetComponent<SpriteRenderer>() != null)
+            else if (sprite != null)
             {
-                Sprite sprite = t.GetComponent<SpriteRenderer>().sprite;
                 Console.WriteLine("  " + name + " (" + t.position.x.ToString("0.0", CultureInfo.InvariantCulture) + ", "
-                    + t.position.y.ToString("0.0", CultureInfo.InvariantCulture) + ") " + (sprite == null ? "" : sprite.name));
+                    + t.position.y.ToString("0.0", CultureInfo.InvariantCulture) + ") " + (sprite.sprite == null ? "" : sprite.sprite.name));
             }
-            else if (t.GetComponent<Behaviour>() == null && t.GetComponent<SpriteRenderer>() == null && t.GetComponent<Rigidbody2D>() == null)
+            else if (t.GetComponent<Behaviour>() == null && t.GetComponent<Rigidbody2D>() == null)
             {
                 Console.WriteLine("  " + name);
             }

@@ -104,6 +104,19 @@ public static class Game
         return output.ToString();
     }
 
+    // The player strikes, toward the enemy and back each second, until done or the strikes run out.
+    public static void Strike(int strikes, Func<bool> done)
+    {
+        for (int i = 0; i < strikes && !done(); i++)
+        {
+            CrossPlatformInputManager.SetAxis("Horizontal", 1);
+            Wait(0.5f);
+            CrossPlatformInputManager.SetAxis("Horizontal", -1);
+            Wait(0.5f);
+        }
+        CrossPlatformInputManager.SetAxis("Horizontal", 0);
+    }
+
     public static void Wait(float seconds)
     {
         Engine.Run(seconds);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -17,19 +16,6 @@ public class LevelTests
         Game.Click("CloseToStart1");
         Game.Click("CloseToStart2");
         Game.Wait(4.1f);
-    }
-
-    // The player strikes: toward the enemy and back, until the money panel opens.
-    static void FightToTheEnd()
-    {
-        for (int i = 0; i < 90 && !Game.Shown("PanelMoney") && !Game.Shown("PanelLose"); i++)
-        {
-            CrossPlatformInputManager.SetAxis("Horizontal", 1);
-            Game.Wait(0.5f);
-            CrossPlatformInputManager.SetAxis("Horizontal", -1);
-            Game.Wait(0.5f);
-        }
-        CrossPlatformInputManager.SetAxis("Horizontal", 0);
     }
 
     [Fact]
@@ -82,7 +68,7 @@ public class LevelTests
         Game.Wait(1);
         Assert.True(Enemy().GetComponent<AI>()._head.position.x < enemyAt.x - 1);
 
-        FightToTheEnd();
+        Game.Strike(90, () => Game.Shown("PanelMoney") || Game.Shown("PanelLose"));
         Assert.True(Game.Shown("PanelMoney"));
         Assert.Equal(0.4f, Time.timeScale);
         Assert.True(Game.Find<AudioSource>("KickSound").isPlaying);

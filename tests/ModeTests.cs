@@ -28,14 +28,7 @@ public class ModeTests
         Game.Wait(3);
         Assert.True(next.position.x < -1);
         Assert.Equal(1, InvModeUIMenu.CountAIDes);
-        for (int i = 0; i < 60 && InvModeUIMenu.CountAIDes < 2; i++)
-        {
-            CrossPlatformInputManager.SetAxis("Horizontal", 1);
-            Game.Wait(0.5f);
-            CrossPlatformInputManager.SetAxis("Horizontal", -1);
-            Game.Wait(0.5f);
-        }
-        CrossPlatformInputManager.SetAxis("Horizontal", 0);
+        Game.Strike(60, () => InvModeUIMenu.CountAIDes >= 2);
         Assert.Equal(2, InvModeUIMenu.CountAIDes);
 
         PlayerHealth.Health = 0;
