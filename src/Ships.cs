@@ -42,8 +42,8 @@ public class Ships : MonoBehaviour {
 		}
 		if (coll.transform.tag == "PlayerBody" || coll.transform.tag == "Player") {
 			if(Application.loadedLevelName != "Multiplayer"){
-			// Outside Multiplayer, an active shield or invulnerability blocks player damage.
-			if (BoostersLVL.shieldActive == false && BoostersLVL.InvulnerabilityActive == false && PlayerHealth.Health > 0) 
+			// Outside Multiplayer and 2PMode, an active shield or invulnerability blocks player damage.
+			if (Application.loadedLevelName != "2PMode" && BoostersLVL.shieldActive == false && BoostersLVL.InvulnerabilityActive == false && PlayerHealth.Health > 0) 
 			{
 
 				kick.isKick=true;

@@ -60,7 +60,9 @@ public class ModeTests
     [Fact]
     public void TwoPlayersPickOwnedSkinsAndFightOnTheirOwnSticks()
     {
-        Game.Load("P2Menu");
+        // A level played before leaves the player's health, which the 2P hits must not take.
+        Game.Load(Scenes.FirstLevel);
+        Game.Reload("P2Menu");
         Assert.False(Game.Shown("LuckBTN"));
         Game.Click("P1UP");
         Assert.True(Game.Shown("LuckP1") && Game.Shown("LuckBTN"));
@@ -80,6 +82,7 @@ public class ModeTests
         Stomp("", "P1Head", "P2Head");
         Assert.Equal("P1", Game.Find<Text>("P1P2").text);
         Assert.True(P1.Health > 0 && P2.Health <= 0);
+        Assert.Equal(100, PlayerHealth.Health);
         Assert.NotEqual("", Game.Find<Text>("TimeText").text);
         Assert.Equal(P2.Health / 100f, Game.Find<Image>("P2Health").fillAmount);
         Game.Click("Restart");
