@@ -31,10 +31,9 @@ public class ButtonLavelSel : MonoBehaviour
 
 	public void RefBTN()
 	{
-		// A level opens when the key made of the previous level number alone equals 1; level 1 is
-		// always open.
+		// A level opens once the previous level of the same set has a star; level 1 is always open.
 		if (myLevel > 1) 
-		{if(PlayerPrefs.GetInt((myLevel-1).ToString())==1)
+		{if(PlayerPrefs.GetInt(mySet.ToString()+(myLevel-1).ToString())>0)
 			{
 				LuckBTN.SetActive(false);
 				onLoad=true;

@@ -38,6 +38,7 @@ public class LevelTests
         Assert.False(Game.Shown("Set2/LuckBTN"));
         Game.Click("OpenSet2");
         Assert.True(Game.Shown("Levels2"));
+        Assert.True(Game.Shown("Levels2/Level2/LuckBTN"));
         Game.Click("RefSet");
         Game.Click("OpenSet1");
         Assert.True(Game.Shown("Levels1/Level1/S2") && !Game.Shown("Levels1/Level1/S3"));
