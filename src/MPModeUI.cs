@@ -96,7 +96,8 @@ public class MPModeUI : MonoBehaviour
 
     public void Disconnect()
     {
-        // Shows an ad before returning to the main menu scene.
+        // Shows an ad before returning to the main menu scene; a pause is undone first.
+        Time.timeScale = 1;
         Appodeal.show(1);
         SceneManager.LoadScene(1);
     }
@@ -105,6 +106,7 @@ public class MPModeUI : MonoBehaviour
     {
         
         PanelPause.SetActive(true);
+        Time.timeScale = 0;
     }
 
     /// <summary>

@@ -169,6 +169,12 @@ public class ModeTests
         start = Opponent().position;
         Game.Wait(0.3f);
         Assert.True(Opponent().position.x < start.x - 0.05f && Opponent().position.y < start.y - 0.05f);
+        Game.Click("PauseBTN");
+        start = Opponent().position;
+        Game.Wait(0.3f);
+        Assert.Equal(start, Opponent().position);
+        Game.Click("Disconnect");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
