@@ -126,7 +126,7 @@ public class UIPlayMode : MonoBehaviour, IRewardedVideoAdListener
 	/// <summary>
 	/// Called when the fight ends. Stars are stored under key mySet+myLevel: 1 for any win, 2 if no
 	/// booster or weapon was used or health stayed above 25, 3 if both. Example: set 2, level 3, no
-	/// boosters, health 40 gives key "23" = 3.
+	/// boosters, health 40 gives key "23" = 3. A better earlier result is kept.
 	/// </summary>
 	public static void WinLose ()
 	{
@@ -138,6 +138,7 @@ public class UIPlayMode : MonoBehaviour, IRewardedVideoAdListener
 		if (isWin) {
 			Time.timeScale = 0.4f;
 			PanelMoneyS.SetActive (true);
+			int best = PlayerPrefs.GetInt (mySetS.ToString () + myLevelS.ToString ());
 			// Later writes raise this value, so the order of these checks decides the final star
 			// count.
 			PlayerPrefs.SetInt (mySetS.ToString () + myLevelS.ToString (), 1);
@@ -158,6 +159,9 @@ public class UIPlayMode : MonoBehaviour, IRewardedVideoAdListener
 			  
 				PlayerPrefs.SetInt (mySetS.ToString () + myLevelS.ToString (), 3);
 
+			}
+			if (best > PlayerPrefs.GetInt (mySetS.ToString () + myLevelS.ToString ())) {
+				PlayerPrefs.SetInt (mySetS.ToString () + myLevelS.ToString (), best);
 			}
 	}
 	}

@@ -117,6 +117,11 @@ public class LevelTests
         Assert.Equal(stars, PlayerPrefs.GetInt("23"));
         Assert.Equal(1, PlayerPrefs.GetInt("3"));
         Assert.Equal(stars == 3, Game.At("UIPlayMode/PanelWin/ok3").activeSelf && Game.At("UIPlayMode/PanelWin/ok2").activeSelf);
+        // A poorer win later keeps the stars.
+        UIPlayMode.isBooster = true;
+        PlayerHealth.Health = 20;
+        UIPlayMode.WinLose();
+        Assert.Equal(stars, PlayerPrefs.GetInt("23"));
     }
 
     [Fact]
