@@ -90,7 +90,7 @@ public class P2Menu : MonoBehaviour {
         else
         {
             LuckP1.SetActive(false);
-            LuckBTN.SetActive(false);
+            LuckBTN.SetActive(LuckP2.activeSelf);
         }
     }
     public void RefSkinP2()
@@ -98,14 +98,14 @@ public class P2Menu : MonoBehaviour {
         Player2SkinMain.sprite = _Player1Skins[P2skin];
         if (PlayerPrefs.GetInt("Skin" + P2skin.ToString()) == 0)
         {
-            // LuckBTN is shared, so whichever side refreshed last decides whether it shows.
+            // LuckBTN is shared: it shows while either side's skin is locked.
             LuckBTN.SetActive(true);
             LuckP2.SetActive(true);
         }
         else
         {
             LuckP2.SetActive(false);
-            LuckBTN.SetActive(false);
+            LuckBTN.SetActive(LuckP1.activeSelf);
         }
     }
 
