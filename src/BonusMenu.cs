@@ -133,7 +133,7 @@ public class BonusMenu : MonoBehaviour,IRewardedVideoAdListener
 	public void NextWin()
 	{
 		Appodeal.show(Appodeal.INTERSTITIAL);
-		// CoinWin is added here; if the rewarded video was shown, onRewardedVideoShown already
+		// CoinWin is added here; if the rewarded video was watched, onRewardedVideoFinished already
 		// added it once, which doubles the payout.
 		PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money")+CoinWin);
 		Time.timeScale=1;
@@ -185,8 +185,6 @@ public class BonusMenu : MonoBehaviour,IRewardedVideoAdListener
 	}
 	
 	public void onRewardedVideoShown() {
-		 // The extra CoinWin is paid when the video is shown, not when it is watched to the end.
-		 PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money")+CoinWin);
 	}
 	
 	public void onRewardedVideoClosed () {
@@ -194,7 +192,8 @@ public class BonusMenu : MonoBehaviour,IRewardedVideoAdListener
 	}
 	
 	public void onRewardedVideoFinished(int amount, string name) {
-		// Called when rewarded video is viewed until the end
+		// Called when rewarded video is viewed until the end; the extra CoinWin is paid here.
+		PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money")+CoinWin);
 		Debug.Log("Rewarded Video Reward: " + amount + " " + name);
 	}
 	#endregion

@@ -357,20 +357,20 @@ public class MainMenu : MonoBehaviour, IRewardedVideoAdListener
     {
         Debug.Log("Rewarded Video failed");
     }
-    /// <summary>
-    /// Coins are granted when the video is shown, 1000 per showing, not on the finished callback.
-    /// </summary>
     public void onRewardedVideoShown()
     {
-        PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + 1000);
         ShowAds.SetActive(false);
     }
     public void onRewardedVideoClosed()
     {
         
     }
+    /// <summary>
+    /// Coins are granted when the video is watched to the end, 1000 each time.
+    /// </summary>
     public void onRewardedVideoFinished(int amount, string name)
     {
+        PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + 1000);
         Debug.Log("Rewarded Video Reward: " + amount + " " + name);
     }
 }

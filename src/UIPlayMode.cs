@@ -217,8 +217,8 @@ public class UIPlayMode : MonoBehaviour, IRewardedVideoAdListener
 	{
 
 		
-		// Coins are added in onRewardedVideoShown; the base amount is added again on leaving, so a
-		// shown video doubles the total.
+		// Coins are added in onRewardedVideoFinished; the base amount is added again on leaving, so a
+		// watched video doubles the total.
 		Appodeal.show (Appodeal.REWARDED_VIDEO);
 
 		PanelMoney.SetActive (false);
@@ -414,8 +414,6 @@ public class UIPlayMode : MonoBehaviour, IRewardedVideoAdListener
 
 	public void onRewardedVideoShown()
 	{
-		// Adds one extra win payout, which doubles the reward together with the payout on leaving.
-		PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money") + SetMoneyWin);
 	}
 
 	public void onRewardedVideoClosed()
@@ -425,6 +423,8 @@ public class UIPlayMode : MonoBehaviour, IRewardedVideoAdListener
 
 	public void onRewardedVideoFinished(int amount, string name)
 	{
+		// Adds one extra win payout, which doubles the reward together with the payout on leaving.
+		PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money") + SetMoneyWin);
 
 		Debug.Log ("Rewarded Video Reward: " + amount + " " + name);
 	}
