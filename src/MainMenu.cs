@@ -31,17 +31,16 @@ public class MainMenu : MonoBehaviour, IRewardedVideoAdListener
     public GameObject ShowAds;
     public InputField myName;
     public Text[] myNameText;
-    public int j;
+    public float j;
     // Use this for initialization
     void Start()
     {
-        // Language is overwritten on every start from the system language: 0 for Russian, 1
-        // otherwise.
-        if (Application.systemLanguage == SystemLanguage.Russian)
+        // Until a language is chosen it follows the system language: 0 for Russian, 1 otherwise.
+        if (!PlayerPrefs.HasKey("language") && Application.systemLanguage == SystemLanguage.Russian)
         {
             PlayerPrefs.SetInt("language",0);
         }
-        else
+        else if (!PlayerPrefs.HasKey("language"))
         {
             PlayerPrefs.SetInt("language",1);
         }
@@ -66,9 +65,8 @@ public class MainMenu : MonoBehaviour, IRewardedVideoAdListener
     // Update is called once per frame
     void Update()
     {
-        // Casting each frame's deltaTime to int gives 0 whenever a frame takes under a second, so
-        // j only grows on frames of a second or longer.
-        j += (int)(1 * Time.deltaTime);
+        // Every 10 seconds the ad button is shown again if a rewarded video has loaded.
+        j += 1 * Time.deltaTime;
         if(j>=10)
         {
             if (Appodeal.isLoaded(Appodeal.REWARDED_VIDEO))

@@ -72,6 +72,11 @@ namespace UnityEngine
             strings[key] = value;
         }
 
+        public static bool HasKey(string key)
+        {
+            return ints.ContainsKey(key) || strings.ContainsKey(key);
+        }
+
         // HOST
         public static void DeleteAll()
         {
