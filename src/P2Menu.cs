@@ -17,8 +17,8 @@ public class P2Menu : MonoBehaviour {
     public int P2skin;
     // Use this for initialization
     void Start () {
-        // Skin 0 is marked unlocked when the saved skin is 0.
-        if(PlayerPrefs.GetInt("Skin")==0)
+        // Skin 0 is free: it is marked unlocked if it is not yet.
+        if(PlayerPrefs.GetInt("Skin0")==0)
         {
             PlayerPrefs.SetInt("Skin0",1);
         }

@@ -61,7 +61,9 @@ public class ModeTests
     public void TwoPlayersPickOwnedSkinsAndFightOnTheirOwnSticks()
     {
         // A level played before leaves the player's health, which the 2P hits must not take.
+        // The free skin 0 is open to both though another skin is worn.
         Game.Load(Scenes.FirstLevel);
+        PlayerPrefs.SetInt("Skin", 3);
         Game.Reload("P2Menu");
         Assert.False(Game.Shown("LuckBTN"));
         Game.Click("P1UP");
