@@ -5,7 +5,7 @@ public class DontDestroy : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // The copy survives scene loads, so each run of Start adds another.
-        GameObject s = Instantiate(Sounds, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        GameObject s = Instantiate(Sounds, Vector3.zero, Quaternion.identity) as GameObject;
         DontDestroyOnLoad(s);
 	}
 }

@@ -98,7 +98,7 @@ public class MPModeUI : MonoBehaviour
     {
         // Shows an ad before returning to the main menu scene; a pause is undone first.
         Time.timeScale = 1;
-        Appodeal.show(1);
+        Appodeal.show(Appodeal.INTERSTITIAL);
         SceneManager.LoadScene(1);
     }
 
