@@ -9,7 +9,7 @@ public class AI : MonoBehaviour
 	public Transform player;
 	public float speed;
 	public bool isKick;
-	private float i;
+	private float kickTime;
 
 	// Use this for initialization
 	void Start () 
@@ -40,11 +40,11 @@ public class AI : MonoBehaviour
 				{
 					// Within 3 units it stops pushing for just over 2 seconds, then resumes; if
 					// still that close, the next frame sets isKick again.
-					i+=1*Time.deltaTime;
-					if(i>2)
+					kickTime+=1*Time.deltaTime;
+					if(kickTime>2)
 					{
 						isKick=false;
-						i=0;
+						kickTime=0;
 					}
 				}
 

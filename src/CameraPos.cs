@@ -12,11 +12,11 @@ public class CameraPos : MonoBehaviour {
 	}
 	public void FixedCammeraFollowSmoth()
     {
-        Vector3 f1 = (t1.position + t2.position) / 2.0f;
+        Vector3 midpoint = (t1.position + t2.position) / 2.0f;
         float dist = (t1.position - t2.position).magnitude;
         // Backs the camera off along its view axis by fighter distance times zoomFactor, e.g. 4
         // units apart at 1.5 gives 6.
-        Vector3 updatedCamPos = f1 - cam.transform.forward * dist * zoomFactor;
+        Vector3 updatedCamPos = midpoint - cam.transform.forward * dist * zoomFactor;
         cam.transform.position = Vector3.Slerp(cam.transform.position, updatedCamPos, followTimeDelta);
         // Snaps within 0.05 so the repeated blend actually settles.
         if ((updatedCamPos - cam.transform.position).magnitude <= 0.05f)

@@ -8,7 +8,7 @@ public class MPMain : MonoBehaviour {
     public GameObject PanelConnecting;
     public GameObject PanelNoEnternet;
     public int iMax;
-    float Timel;
+    float searchTime;
     public bool IsStartSearch;
     // Use this for initialization
     void Start () {
@@ -21,10 +21,10 @@ public class MPMain : MonoBehaviour {
 	void Update () {
 	    if(IsStartSearch)
         {
-            // Timel is never reset, so a second search in the same scene can end sooner than its
+            // searchTime is never reset, so a second search in the same scene can end sooner than its
             // iMax.
-            Timel += 1 * Time.deltaTime;
-            if(Timel>iMax)
+            searchTime += 1 * Time.deltaTime;
+            if(searchTime>iMax)
             {
                 IsStartSearch = false;
                 SceneManager.LoadScene("Multiplayer");

@@ -21,10 +21,10 @@ public class P2 : MonoBehaviour {
     public bool isKick;
     public bool isDead;
 
-    Transform s;
+    Transform shield;
 
    
-    private float i;
+    private float kickTime;
 
 	// Use this for initialization
 	void Start () {
@@ -53,8 +53,8 @@ public class P2 : MonoBehaviour {
         
 
         // The shield under body_down starts hidden.
-        s = Parts2[9].FindChild("Shield");
-        s.gameObject.SetActive(false);
+        shield = Parts2[9].FindChild("Shield");
+        shield.gameObject.SetActive(false);
         
         // Looked up under this fighter first; if it is missing, Update searches the scene once the
         // fight starts.
@@ -151,9 +151,9 @@ public class P2 : MonoBehaviour {
                             _head.transform.position + _head.transform.up * 10f);
                         if ((hit.collider == null) || hit.collider.name != "Ships")
                         {
-                            Vector3 dist = Opplayer.position - _head.transform.position;
-                            float mag = dist.magnitude;
-                            Vector3 v = dist / mag;
+                            Vector3 dir = Opplayer.position - _head.transform.position;
+                            float dist = dir.magnitude;
+                            Vector3 v = dir / dist;
                             v.Normalize();
                             Debug.Log(v);
 
@@ -166,15 +166,15 @@ public class P2 : MonoBehaviour {
                             }
                             else
                             {
-                                // i counts the hold time and is reset once it passes 1 s.
-                                i += 1f * Time.deltaTime;
-                                if (i > 1f)
+                                // kickTime counts the hold time and is reset once it passes 1 s.
+                                kickTime += 1f * Time.deltaTime;
+                                if (kickTime > 1f)
                                 {
                                     isKick = false;
-                                    i = 0;
+                                    kickTime = 0;
                                 }
                             }
-                            if (mag < 2)
+                            if (dist < 2)
                             { isKick = true; }
                         }
                         else
@@ -182,9 +182,9 @@ public class P2 : MonoBehaviour {
 
                             // Takes the sum of both positions, normalised, and maps it to a fixed
                             // diagonal. For example (0.6, 0.8) becomes (-1, -1).
-                            Vector3 dist = Opplayer.position + _head.transform.position;
-                            float mag = dist.magnitude;
-                            Vector3 v = dist / mag;
+                            Vector3 dir = Opplayer.position + _head.transform.position;
+                            float dist = dir.magnitude;
+                            Vector3 v = dir / dist;
                             v.Normalize();
 
                             if ((v.x > 0) && (v.x < 1) && (v.y <= 1))

@@ -8,7 +8,7 @@ public class SpawnAI : MonoBehaviour {
 		// calling Start again.
 		int spawn = Random.Range (0, 14);
 		if(spawn != PlayerPrefs.GetInt("Skin")){
-			Transform MaxHPS = Instantiate(Skins[spawn],this.transform.position,Quaternion.identity) as Transform;
+			Instantiate(Skins[spawn],this.transform.position,Quaternion.identity);
 		}
 		else {
 			spawn = Random.Range (0, 14);
