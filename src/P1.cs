@@ -66,7 +66,7 @@ public class P1 : MonoBehaviour {
                 for (int i = 0; i < Parts2.Length; i++)
                 {
                     Parts2[i]
-                        .GetComponent<SpriteRenderer>().color = new Color(0, 255, 0); ;
+                        .GetComponent<SpriteRenderer>().color = new Color(0, 255, 0);
 
                 }
             }
