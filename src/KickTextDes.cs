@@ -16,10 +16,10 @@ public class KickTextDes : MonoBehaviour
     void Start()
     {
         img = gameObject;
-        StartCoroutine(White());
+        StartCoroutine(FadeOut());
     }
 
-    IEnumerator White()
+    IEnumerator FadeOut()
     {
         while (img.GetComponent<SpriteRenderer>().color.a > 0.02f)
         {

@@ -30,7 +30,7 @@ public class SplashStartSceneScreen : MonoBehaviour
 				img.SetActive (true);
 				// The fade raises alpha by 0.02 per frame, so it takes about 50 frames to reach
 				// full.
-				StartCoroutine (White ());
+				StartCoroutine (FadeToBlack ());
 				startTimer = false;
 			}
 		}
@@ -44,7 +44,7 @@ public class SplashStartSceneScreen : MonoBehaviour
 
 	}
 
-	IEnumerator White()
+	IEnumerator FadeToBlack()
 	{
 		while (img.GetComponent<Image> ().color.a < 1) 
 		{

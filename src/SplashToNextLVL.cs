@@ -26,7 +26,7 @@ public class SplashToNextLVL : MonoBehaviour
 			if (time > timeToSplash) {
 				time = 0;
 				img.SetActive (true);
-				StartCoroutine (White ());
+				StartCoroutine (FadeToWhite ());
 				startTimer = false;
 			}
 		}
@@ -41,7 +41,7 @@ public class SplashToNextLVL : MonoBehaviour
 
 	}
 
-	IEnumerator White ()
+	IEnumerator FadeToWhite ()
 	{
 		while (img.GetComponent<Image> ().color.a < 1) {
 			yield return new WaitForEndOfFrame ();
