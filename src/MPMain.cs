@@ -21,8 +21,8 @@ public class MPMain : MonoBehaviour {
 	void Update () {
 	    if(IsStartSearch)
         {
-            // searchTime is never reset, so a second search in the same scene can end sooner than its
-            // iMax.
+            // searchTime is never reset, so a second search in the same scene can end sooner than
+            // its iMax.
             searchTime += 1 * Time.deltaTime;
             if(searchTime>iMax)
             {
